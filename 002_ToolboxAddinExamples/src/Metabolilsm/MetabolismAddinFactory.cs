@@ -17,12 +17,11 @@ namespace ToolboxAddinExamples.Metabolilsm
             ObjectId = new TbObjectId("(Test) ONS-Carbons", Guid.Parse("93006dec-6fa2-456d-8cde-3bb291ca3a5c"), new Version(1, 0));
             MetabolismType = MetabolismFlags.ThisIsRule;
             ProductName = "metabolite";
-            // The text says S gives "NC<1-z>", but the code emits "S" followed by carbons.
             ObjectAbout = new TbObjectAbout("A test metabolism stimulator which is an example of how to use the Toolbox API for metabolites. "
                                           + "The metabolism produces products by the following algorithm: \n"
                                           + @"If SMILES contains ""O"" produce x metabolites OC<1-x>, where x=count of ""O"" in SMILES" + "\n"
                                           + @"If SMILES contains ""N"" produce y metabolites NC<1-y>, where y=count of ""N"" in SMILES" + "\n"
-                                          + @"If SMILES contains ""S"" produce z metabolites NC<1-z>, where z=count of ""S"" in SMILES.",
+                                          + @"If SMILES contains ""S"" produce z metabolites SC<1-z>, where z=count of ""S"" in SMILES.",
                 "RENDALOR", null, "RENDALOR", null, ObjectId.Caption, null, null);
 
         }
