@@ -73,6 +73,7 @@ namespace HostStandIn
     {
         private static readonly TbRatioScale Scale =
             new TbRatioScale("log Kow", "log Kow", new Guid("5B0C3B4E-1D57-4B7A-9C3E-2F6A8D41C7E0"), "log units");
+        private static readonly TbUnit Unit = new TbUnit(Scale.Name, Scale.UnitName);
 
         public bool InitFactory(IList<string> errorLog, ITbInitTask initTask)
         {
@@ -94,7 +95,7 @@ namespace HostStandIn
         {
             public TbScalarData Calculate(ITbBasket target)
             {
-                return new TbScalarData(new TbUnit(Scale.Name, Scale.UnitName), ((HostChemical)target.Chemical).LogKow);
+                return new TbScalarData(Unit, ((HostChemical)target.Chemical).LogKow);
             }
 
             public void Dispose()
