@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using HostStandIn;
+using Toolbox.Docking.Api.Control;
+using Toolbox.Docking.Api.Objects;
 using Toolbox.Docking.Api.Objects.Calculator;
 using Toolbox.Docking.Api.Objects.Qsar;
+using Toolbox.Docking.Api.Units;
 using ToolboxAddinExamples;
 using ToolboxAddinExamples.Qsar;
 using Xunit;
@@ -22,12 +26,13 @@ namespace Tests
         }
 
         [Fact]
-        public void InitThrowsWhenTheHostHasNoLogKowCalculator()
+        public void InitThrowsWhenTheHostHasNoLogKowCalculatorOrNoScaleForItsUnit()
         {
             var factories = new ExampleAddin().GetToolboxObjectFactories().ToList();
             var catalog = new HostCatalog(factories.OfType<ITbCalculatorFactory>());
             var qsar = factories.OfType<ITbQsarFactory>().Single();
             Assert.Throws<Exception>(() => qsar.InitFactory(_addin.ErrorLog, catalog));
+            Assert.Throws<Exception>(() => qsar.InitFactory(_addin.ErrorLog, new CatalogWithoutScales(_addin.Catalog)));
         }
 
         [Fact]
@@ -80,6 +85,27 @@ namespace Tests
         {
             using (var qsar = _addin.Factory<ITbQsarFactory>().GetQsar(_addin.Task))
                 Assert.Equal(TbDomainStatus.Outside, qsar.CheckDomain(_addin.Basket("C", logKow)));
+        }
+
+        /// <summary>
+        /// The host's catalog with its calculators but none of their scales.
+        /// </summary>
+        private class CatalogWithoutScales : ITbInitTask, ITbObjectCatalog
+        {
+            private readonly HostCatalog _catalog;
+
+            public CatalogWithoutScales(HostCatalog catalog)
+            {
+                _catalog = catalog;
+            }
+
+            public ITbObjectCatalog ObjectCatalog => this;
+            public IEnumerable<TbObjectId> Calculators => _catalog.Calculators;
+
+            public ITbCalculatorInfo GetCalculatorInfo(TbObjectId calculator, ITbInitTask initTask) =>
+                _catalog.GetCalculatorInfo(calculator, initTask);
+
+            public IEnumerable<TbScale> GetAllScales() => Enumerable.Empty<TbScale>();
         }
     }
 }
