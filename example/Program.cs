@@ -126,12 +126,12 @@ namespace Example
         {
             var relevant = qsar.IsRelevantToChemical(basket, out var reason);
             Console.WriteLine($"  QSAR: relevant = {relevant}{(reason == null ? "" : " (" + reason + ")")}, domain {qsar.CheckDomain(basket)}");
-            if (qsar.Calculate(basket) == null)
+            var prediction = qsar.Predict(basket);
+            if (prediction.Value.Value == null)
             {
                 Console.WriteLine("  LC50: no value");
                 return;
             }
-            var prediction = qsar.Predict(basket);
             var logKow = prediction.XDescriptorsValues.Values.Single();
             Console.WriteLine($"  LC50: {prediction.Value.Value:0.####} {prediction.Value.Unit.Name} (log Kow {logKow.Value} kept with it)");
         }

@@ -74,6 +74,7 @@ namespace Tests
             using (var qsar = _addin.Factory<ITbQsarFactory>().GetQsar(_addin.Task))
             {
                 Assert.Null(qsar.Calculate(basket));
+                Assert.Null(qsar.Predict(basket).Value.Value);
                 Assert.Equal(TbDomainStatus.Unknown, qsar.CheckDomain(basket));
             }
         }

@@ -33,11 +33,12 @@ namespace RENDALOR.Toolbox.DummyCalcClientViews
 
         /// <summary>
         /// The extra action runs only after the user confirms in the dialog, and it targets the
-        /// object carried by the input state.
+        /// object carried by the input state. Without such an object there is nothing to run it on,
+        /// so the user is not asked.
         /// </summary>
         private void TryRunHidden(ITbClientServiceLocator clientServices, ITbExtraActionInputState input)
         {
-            bool doIt = clientServices.DialogService.Confirm("Do you want to execute one hidden action?", "Hidden action", false, TextAlignment.Center, 550, 200);
+            bool doIt = input.ToolboxObject != null && clientServices.DialogService.Confirm("Do you want to execute one hidden action?", "Hidden action", false, TextAlignment.Center, 550, 200);
             if (doIt)
             {
                 clientServices.ExtraActionService.ExecuteExtraAction(input, "Execute hidden action",

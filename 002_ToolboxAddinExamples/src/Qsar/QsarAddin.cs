@@ -55,8 +55,8 @@ namespace ToolboxAddinExamples.Qsar
             // task stops before the result is used.
             target.WorkTask.TbToken.ThrowIfCancellationRequested();
 
-            // A missing log Kow yields null instead of a number. Predict dereferences this result
-            // without a check, so it throws for such chemicals.
+            // A missing log Kow yields null instead of a number. Predict then gives a prediction
+            // without a value.
             if (logKowData?.Value == null)
                 return null;
 
@@ -78,15 +78,15 @@ namespace ToolboxAddinExamples.Qsar
         {
             //Calculate the value to fill the Value of the Prediction
             var calc = Calculate(target);
-            // The unit is copied from the Calculate result, which is the factory's log(1/mol/L)
-            // unit. For example, log Kow 1.46 gives -2.16 - 0.723*1.46 = -3.22.
-            var value = new TbData(calc.Unit, calc.Value);
+            // The unit is the factory's log(1/mol/L) unit, as in Calculate; without log Kow the
+            // value is empty. For example, log Kow 1.46 gives -2.16 - 0.723*1.46 = -3.22.
+            var value = new TbData(_qsarUnit, calc?.Value);
 
             //Get log kow value for the XDescriptor
             var logKowData = target.WorkTask.CalcService.CalculateParameter(_logKowDescriptor.Descriptor, null, target);
             // log Kow is calculated a second time rather than reused from Calculate. The result is
             // kept as the prediction's descriptor value under the same descriptor id.
-            var logKowMetadata = new TbData(logKowData.Unit, logKowData.Value);
+            var logKowMetadata = new TbData(logKowData?.Unit, logKowData?.Value);
 
             //Dictionary of all calculated descriptors
             var chemicalDescriptorValues = new Dictionary<TbObjectId, TbData>
