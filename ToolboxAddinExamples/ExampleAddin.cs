@@ -21,7 +21,7 @@ namespace ToolboxAddinExamples
         {
             // Each factory here is one add-in object handed to Toolbox. Adding an example means
             // adding its factory to this list, and nothing else registers it.
-            var inrefObjects = new List<ITbObjectFactory>
+            var factories = new List<ITbObjectFactory>
             {
                 new ProfilerAddinFactory(),
                 new TbCalculatorAddinFactory(),
@@ -31,7 +31,7 @@ namespace ToolboxAddinExamples
 
             // A fresh list is built on every call, so callers never share or mutate a cached
             // instance.
-            return inrefObjects;
+            return factories;
         }
     }
 }

@@ -86,12 +86,12 @@ namespace ToolboxAddinExamples.Qsar
             var logKowData = target.WorkTask.CalcService.CalculateParameter(_logKowDescriptor.Descriptor, null, target);
             // log Kow is calculated a second time rather than reused from Calculate. The result is
             // kept as the prediction's descriptor value under the same descriptor id.
-            var logKowMetadata = new TbData(logKowData?.Unit, logKowData?.Value);
+            var logKowValue = new TbData(logKowData?.Unit, logKowData?.Value);
 
             //Dictionary of all calculated descriptors
             var chemicalDescriptorValues = new Dictionary<TbObjectId, TbData>
             {
-                {_logKowDescriptor.Descriptor, logKowMetadata}
+                {_logKowDescriptor.Descriptor, logKowValue}
             };
 
             //Create some metadata for the Prediction

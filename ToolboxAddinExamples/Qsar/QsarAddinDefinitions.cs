@@ -130,12 +130,11 @@ namespace ToolboxAddinExamples.Qsar
         /// <returns></returns>
         public static IReadOnlyList<ChemicalWithData> GetM4TestSet(TbUnit log1OverMolTbUnit, TbUnit logKowTbUnit)
         {
-            // The variable name reads "trainingSet", but this list is the test set. It holds four
-            // other chemicals in the same layout.
-            var trainingSet = new List<ChemicalWithData>();
+            // The test set holds four other chemicals in the same layout.
+            var testSet = new List<ChemicalWithData>();
 
             // The model gives -2.16 - 0.723*3.64 = -4.79, against -4.70 observed.
-            trainingSet.Add(new ChemicalWithData(
+            testSet.Add(new ChemicalWithData(
                 80057,
                 new[] {"Phenol, 4,4'-(1-methylethylidene)bis-"},
                 "Oc(ccc(c1)C(c(ccc(O)c2)c2)(C)C)c1",
@@ -150,7 +149,7 @@ namespace ToolboxAddinExamples.Qsar
                     new TbData(log1OverMolTbUnit, -4.70))));
 
             // The model gives -2.16 - 0.723*2.69 = -4.10, against -4.62 observed.
-            trainingSet.Add(new ChemicalWithData(
+            testSet.Add(new ChemicalWithData(
                 135193,
                 new[] {"2-Naphthalenol"},
                 "Oc(ccc(c1ccc2)c2)c1",
@@ -166,7 +165,7 @@ namespace ToolboxAddinExamples.Qsar
 
             // log Kow 5.99 is close to the exclusive upper bound of 6.2 that CheckDomain applies.
             // The model gives -6.49, against -6.24 observed.
-            trainingSet.Add(new ChemicalWithData(
+            testSet.Add(new ChemicalWithData(
                 25154523,
                 new[] {"Phenol, nonyl-"},
                 "Oc1ccc(cc1)CCCCCCCCC",
@@ -182,7 +181,7 @@ namespace ToolboxAddinExamples.Qsar
 
             // This entry has the same observed value as the entry above, with a slightly lower log
             // Kow (5.92), which gives -6.44 from the model.
-            trainingSet.Add(new ChemicalWithData(
+            testSet.Add(new ChemicalWithData(
                 84852153,
                 new[] {"Phenol, 4-nonyl-, branched"},
                 "Oc1ccc(cc1)CCC(CCC)CCC",
@@ -197,7 +196,7 @@ namespace ToolboxAddinExamples.Qsar
                     new TbData(log1OverMolTbUnit, -6.24))));
 
             // Like the training set, this is a new list on each call.
-            return trainingSet;
+            return testSet;
         }
 
         /// <summary>
