@@ -1,6 +1,8 @@
 using System;
 using System.Threading;
 using Toolbox.Docking.Api.Control;
+using Toolbox.Docking.Api.Data;
+using Toolbox.Docking.Api.ExtraActions;
 using Toolbox.Docking.Api.Objects;
 using Toolbox.Docking.Api.Objects.Calculator;
 using Toolbox.Docking.Api.Units;
@@ -30,13 +32,13 @@ namespace ToolboxAddinExamples.Calculator
         /// The target and its chemical are not null-checked. A missing chemical or SMILES throws
         /// here.
         /// </summary>
-        public Toolbox.Docking.Api.Data.TbScalarData Calculate(ITbBasket target)
+        public TbScalarData Calculate(ITbBasket target)
         {
             var length = CalculateSmilesLength(target.Chemical.Smiles);
 
             // The value is always reported in the "Smiles Length" / "chars" unit that the factory
             // declares as its scale.
-            return new Toolbox.Docking.Api.Data.TbScalarData(Unit, length);
+            return new TbScalarData(Unit, length);
         }
 
         private static int CalculateSmilesLength(string smiles)
@@ -54,7 +56,7 @@ namespace ToolboxAddinExamples.Calculator
         /// It reports progress through a sub work task that is disposed when the loop ends.
         /// DirectClientEa is not handled here, so calling it throws.
         /// </summary>
-        public Toolbox.Docking.Api.ExtraActions.TbExtraActionResult ExecuteExtraAction(Guid action, int command, string payload, ITbBasket target)
+        public TbExtraActionResult ExecuteExtraAction(Guid action, int command, string payload, ITbBasket target)
         {
             if (action.Equals(ServerEaExplain))
             {
@@ -69,7 +71,7 @@ namespace ToolboxAddinExamples.Calculator
                 }
 
                 // simulating that the user clicks once on the results of a common client action  
-                return new Toolbox.Docking.Api.ExtraActions.TbExtraActionResult(0, "Text to be explained on client!", "ExtraActionExplainCalcModule");
+                return new TbExtraActionResult(0, "Text to be explained on client!", "ExtraActionExplainCalcModule");
             }
             else if (action.Equals(ServerEaNoExplain))
             {
@@ -84,7 +86,7 @@ namespace ToolboxAddinExamples.Calculator
                 }
 
                 // user of common client action will not be informed about result
-                return new Toolbox.Docking.Api.ExtraActions.TbExtraActionResult(0, "Text will not be seen on client!", null);
+                return new TbExtraActionResult(0, "Text will not be seen on client!", null);
             }
             else if (action.Equals(HiddenAction))
             {
@@ -98,7 +100,7 @@ namespace ToolboxAddinExamples.Calculator
                     }
                 }
 
-                return new Toolbox.Docking.Api.ExtraActions.TbExtraActionResult(0, "Result from hidden action!", "ExtraActionExplainCalcModule");
+                return new TbExtraActionResult(0, "Result from hidden action!", "ExtraActionExplainCalcModule");
             }
 
 
