@@ -76,7 +76,7 @@ namespace ToolboxAddinExamples.Calculator
         /// Names of client-side modules for options and explanation. The client looks them up by
         /// these strings.
         /// </summary>
-        public string ClientOptionsModule => $"ExampleOptionsCalc";
+        public string ClientOptionsModule => "ExampleOptionsCalc";
         /// <summary>
         /// The host keeps this as the starting options and passes it to SetOptions, which ignores
         /// it.
@@ -98,7 +98,7 @@ namespace ToolboxAddinExamples.Calculator
             return list; // this list of strings will be shown in the client interface
         }
 
-        public string ClientExplainModule => $"ExampleExplainCalc";
+        public string ClientExplainModule => "ExampleExplainCalc";
         public IEnumerable<TbExtraActionDefinition> GetExtraActions()
         {
             // This action has a client module and is not handled by CalculatorAddin. The two
